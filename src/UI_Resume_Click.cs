@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class UI_Resume_Click : MonoBehaviour {
+	private PlayerControls player;
+
+	// Use this for initialization
+	void Start ()
+	{
+		// Cached once in Start; the button depends on the Player tag.
+		player = GameObject.FindWithTag ("Player").GetComponent<PlayerControls> ();
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+	void OnClick()
+	{
+		Debug.Log("ResumeOnClick!");
+		player.gotoResumeGame (false);
+
+	}
+}
