@@ -184,7 +184,6 @@ public static class Scene
 			UI_SelectPlayer_Click select = Add<UI_SelectPlayer_Click> ("SelectPlayer" + id, store);
 			(select.playerid, select.hambersprice, select.hambericon, select.player1lable, select.player2lable) = (id, playerprice, playericon, player1, player2);
 		}
-		Add<UI_StoreMoney_Click> ("StoreMoney", store);
 
 		for (int id = 0; id < 3; id++)
 			Add<UI_Buy_Click> ("Buy" + id, money).buy_id = id;

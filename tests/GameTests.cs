@@ -52,6 +52,7 @@ public class GameTests
 		put.ForEach (t => UnityEngine.Object.Destroy (t.gameObject));
 		player.gotoMainMenu (true);
 		player.TotalHambers = player.TotalHambersOld = bank;
+		player.Daoju_level_bighamber = player.Daoju_level_citie = player.Daoju_level_speed = 0;
 		Click ("NewGame");
 		Run (1);
 	}
@@ -147,15 +148,8 @@ public class GameTests
 		Assert.Equal ("[FFC400]1", player.UI_gamehambers.text);
 		Transform icon = Scene.Find ("HamberIcon").transform;
 		Assert.Equal (0.5f * 20 + 30, icon.localPosition.x);
-		Put (creator.Gem [0], 3);
-		Put (creator.Gem [0], 6);
-		Put (creator.Gem [0], 9);
-		Put (creator.Gem [0], 12);
-		Put (creator.Gem [0], 15);
-		Put (creator.Gem [0], 18);
-		Put (creator.Gem [0], 21);
-		Put (creator.Gem [0], 24);
-		Put (creator.Gem [0], 27);
+		for (int z = 3; z < 30; z += 3)
+			Put (creator.Gem [0], z);
 		Run (40);
 		Assert.Equal ("[FFC400]10", player.UI_gamehambers.text);
 		Assert.Equal (2 * 0.5f * 20 + 30, icon.localPosition.x);
@@ -190,12 +184,13 @@ public class GameTests
 	public void PowerUpsGiveBigHamburgersMagnetAndSpeed ()
 	{
 		NewGame ();
-		player.Daoju_level_bighamber = player.Daoju_level_citie = player.Daoju_level_speed = 1;
+		player.Daoju_level_bighamber = 1;
 		Put (creator.daoju_objs [2], 3);
 		Run (10);
 		Assert.Equal (20, player.GameHambers);
 
 		NewGame ();
+		player.Daoju_level_citie = 1;
 		Put (creator.daoju_objs [1], 3);
 		Run (10);
 		Assert.True (player.isCitie ());
@@ -207,6 +202,7 @@ public class GameTests
 		Assert.False (player.isCitie ());
 
 		NewGame ();
+		player.Daoju_level_speed = 1;
 		Put (creator.daoju_objs [0], 3);
 		Run (10);
 		Assert.True (player.isSpeed ());
@@ -359,7 +355,6 @@ public class GameTests
 	{
 		NewGame (10000);
 		player.gotoStoreHamber (true);
-		player.Daoju_level_speed = 0;
 		Transform speed = Scene.Find ("DaojuStore_Speed").transform;
 		Click ("DaojuStore_Speed");
 		Assert.Equal ((1, 9800), (player.Daoju_level_speed, player.TotalHambers));
@@ -495,7 +490,6 @@ public class GameTests
 	{
 		NewGame (1000);
 		player.gotoStoreHamber (true);
-		player.Daoju_level_citie = 0;
 		Click ("DaojuStore_Citie");
 		PlayerPrefs.file = PlayerPrefs.file;
 		Assert.Equal ((800, 1), (PlayerPrefs.GetInt ("TotalHambers"), PlayerPrefs.GetInt ("Daoju_level_citie")));
