@@ -22,7 +22,6 @@ namespace UnityEngine
 			var copies = new Dictionary<Object, Object> ();
 			GameObject copy = Copy (source, copies);
 			copy.transform.localPosition = source.transform.position;
-			copy.transform.localRotation = source.transform.localRotation;
 			foreach (Component c in copies.Values.OfType<Component> ())
 				for (System.Type t = c.GetType (); t != typeof(Object); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
@@ -52,11 +51,11 @@ namespace UnityEngine
 
 		static GameObject Copy (GameObject source, Dictionary<Object, Object> copies)
 		{
-			var copy = new GameObject (source.name) { tag = source.tag };
-			copy.activeSelf = source.activeSelf;
+			var copy = new GameObject (source.name) { tag = source.tag, activeSelf = source.activeSelf };
+			Transform from = source.transform, to = copy.transform;
+			(to.localPosition, to.localRotation, to.localScale) = (from.localPosition, from.localRotation, from.localScale);
 			copies [source] = copy;
-			copies [source.transform] = copy.transform;
-			copy.transform.localScale = source.transform.localScale;
+			copies [from] = to;
 			foreach (Component c in source.components)
 				if (!(c is Transform)) {
 					Component n = (Component)c.MemberwiseClone ();
@@ -66,12 +65,8 @@ namespace UnityEngine
 					copy.components.Add (n);
 					copies [c] = n;
 				}
-			foreach (Transform child in source.transform.children) {
-				Transform t = Copy (child.gameObject, copies).transform;
-				t.localPosition = child.localPosition;
-				t.localRotation = child.localRotation;
-				t.SetParent (copy.transform);
-			}
+			foreach (Transform child in from.children)
+				Copy (child.gameObject, copies).transform.SetParent (to);
 			return copy;
 		}
 
