@@ -45,11 +45,12 @@ public class GameTests
 		}
 	}
 
-	static void Click (string name) => Scene.Click (name);
+	static void Click (string name) => Assert.True (Scene.Click (name), name);
 
 	static void NewGame (int bank = 0)
 	{
 		put.ForEach (t => UnityEngine.Object.Destroy (t.gameObject));
+		put.Clear ();
 		player.gotoMainMenu (true);
 		player.TotalHambers = player.TotalHambersOld = bank;
 		player.Daoju_level_bighamber = player.Daoju_level_citie = player.Daoju_level_speed = 0;
