@@ -15,10 +15,9 @@ for (string line; (line = Console.ReadLine ()) != null && line.Trim () != "quit"
 			Engine.Frame ();
 	} else if (words.Length == 1 && words [0] == "tap") {
 		Input.Tap ();
-	} else if (words.Length == 2 && words [0] == "click" && Scene.Click (words [1])) {
 	} else if (words.Length == 3 && words [0] == "pick" && Scene.Find (words [1])?.GetComponent<UIPopupList> () is UIPopupList list) {
 		list.selection = words [2];
-	} else {
+	} else if (!(words.Length == 2 && words [0] == "click" && Scene.Click (words [1]))) {
 		Console.WriteLine ("commands: run N | tap | click NAME | pick NAME ITEM | quit (NAME: an active button or list)");
 		continue;
 	}

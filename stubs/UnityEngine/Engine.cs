@@ -34,10 +34,12 @@ namespace UnityEngine
 
 		static Behaviour[] Live () => objects.SelectMany (g => g.components).OfType<Behaviour> ().Where (b => b.live).ToArray ();
 
+		static T[] Active<T> () => objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components).OfType<T> ().ToArray ();
+
 		static void Step ()
 		{
-			Collider[] colliders = objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components).OfType<Collider> ().ToArray ();
-			foreach (Rigidbody body in objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components).OfType<Rigidbody> ().ToArray ()) {
+			Collider[] colliders = Active<Collider> ();
+			foreach (Rigidbody body in Active<Rigidbody> ()) {
 				if (!body.isKinematic) {
 					body.velocity += Physics.gravity * Time.deltaTime;
 					body.transform.position += body.velocity * Time.deltaTime;
