@@ -390,7 +390,7 @@ public class PlatformCreator : MonoBehaviour {
 			if(player.rigidbody.velocity.y<=0)
 				player.g=player.flyg_down;
 			else
-				player.g=player.flyg_down;
+				player.g=player.flyg_up;
 		}
 		
 		Physics.gravity=new Vector3 (0,-player.g,0);

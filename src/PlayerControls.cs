@@ -33,10 +33,11 @@ public class PlayerControls : MonoBehaviour {
 
 	public float comlength = 40f;
 
-	// Flight: up at flyupspeed, on at flyzspeed, down under flyg_down.
+	// Flight: up at flyupspeed under flyg_up, on at flyzspeed, down under flyg_down.
 	internal bool isFly = false;
 	public float flyupspeed = 30f;
 	public float flyzspeed = 60f;
+	public float flyg_up = 30f;
 	public float flyg_down = 15f;
 	internal float flyendzpos = 0;
 	internal int flyendplatformindex = 0;
@@ -302,11 +303,13 @@ public class PlayerControls : MonoBehaviour {
 		isFly = true;
 		JumpState = 1;
 		rigidbody.velocity = new Vector3 (0, flyupspeed, 0);
-		flyendzpos = flyzspeed * 2 * flyupspeed / flyg_down;
+		float uptime = flyupspeed / flyg_up, height = 0.5f * flyupspeed * uptime;
+		flyendzpos = flyzspeed * (uptime + Mathf.Sqrt (2 * height / flyg_down));
 		flyendplatformindex = (int)(flyendzpos / comlength) - PlatformCreator.platformcreator.NumberOfPlatforms + 1;
 		for (float z = 10; z < flyendzpos - 10; z += 4) {
 			float t = z / flyzspeed;
-			Transform hamber = Instantiate (flyhamber, new Vector3 (0, groundy + flyupspeed * t - 0.5f * flyg_down * t * t, z), Quaternion.identity) as Transform;
+			float y = t < uptime ? flyupspeed * t - 0.5f * flyg_up * t * t : height - 0.5f * flyg_down * (t - uptime) * (t - uptime);
+			Transform hamber = Instantiate (flyhamber, new Vector3 (0, groundy + y, z), Quaternion.identity) as Transform;
 			hamber.parent = PlatformCreator.platformcreator.transform;
 		}
 	}

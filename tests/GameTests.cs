@@ -239,7 +239,7 @@ public class GameTests
 		int before = made.Count, eaten = player.GameHambers, pieces = player.flyendplatformindex;
 		Assert.True (creator.GetComponentsInChildren<KongzhongHanbao> ().Length > 10);
 		Run (5);
-		Assert.Equal (player.flyzspeed, player.Speed);
+		Assert.Equal ((player.flyzspeed, player.flyg_up), (player.Speed, player.g));
 		for (int i = 0; i < 300 && player.isFly; i++) {
 			Run (1);
 			made.AddRange (creator.GetComponentsInChildren<Platform> ().Except (made));

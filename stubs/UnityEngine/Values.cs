@@ -60,6 +60,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Abs (float f) => System.MathF.Abs (f);
+		public static float Sqrt (float f) => System.MathF.Sqrt (f);
 	}
 
 	public static class Random
