@@ -38,21 +38,19 @@ public class Hamber : MonoBehaviour {
 			// the burger passes.
 			if (!Player.isFly) {
 
-				Vector3 v1 = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
-				Vector3 v2 = new Vector3 (Player.transform.position.x, Player.transform.position.y, Player.transform.position.z);
-				if (Vector3.Distance (v1, v2) < PickupRange) {
+				if (Vector3.Distance (transform.position, Player.transform.position) < PickupRange) {
 					if (PickupEffect) {
 						PickUpEffectCopy = Instantiate (PickupEffect, transform.position, Quaternion.identity) as Transform;
 						PickUpEffectCopy.transform.parent = transform.parent;
 					}
-					Player.GetComponent<PlayerControls> ().GameHambers += Value;
-					Player.GetComponent<PlayerControls> ().TotalHambers = Player.GetComponent<PlayerControls> ().TotalHambersOld + Player.GetComponent<PlayerControls> ().GameHambers;
-				Player.GetComponent<PlayerControls> ().asGameBG.PlayOneShot (Player.GetComponent<PlayerControls> ().acEatHamber);
+					Player.GameHambers += Value;
+					Player.TotalHambers = Player.TotalHambersOld + Player.GameHambers;
+				Player.asGameBG.PlayOneShot (Player.acEatHamber);
 					Destroy (gameObject);
 				} 
 			} else {
 					// ele is how far the world moves this frame, e.g. speed 20 at 0.05 s gives 1.
-					float ele = Player.transform.GetComponent<PlayerControls>().Speed * Time.deltaTime ;
+					float ele = Player.Speed * Time.deltaTime ;
 					// This collects only when the last frame ended at z > 0 and this one is below
 					// ele, so each pass is tested once.
 					if(isfirstz){

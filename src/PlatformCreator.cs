@@ -345,7 +345,7 @@ public class PlatformCreator : MonoBehaviour {
 			return;
 		}
 
-		if(player.GetComponent<PlayerControls>().isPause){
+		if(player.isPause){
 			return;
 		}
 
