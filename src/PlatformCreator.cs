@@ -269,9 +269,9 @@ public class PlatformCreator : MonoBehaviour {
 		platformindex++;
 
 		Component tmpplatform=Instantiate(platformnews[randomVal], transform.position, Quaternion.identity) as Component;
-		result = tmpplatform.GetComponent("Platform") as Platform;
+		result = tmpplatform.GetComponent<Platform>();
 
-		NewPlatformCopy=tmpplatform.GetComponent("Transform") as Transform;
+		NewPlatformCopy=tmpplatform.transform;
 
 		result.comindex=randomVal;
 		Quaternion rotation=Quaternion.identity;

@@ -118,8 +118,6 @@ namespace UnityEngine
 
 		public T GetComponent<T> () => components.OfType<T> ().FirstOrDefault ();
 
-		public Component GetComponent (string type) => components.Find (c => c.GetType ().Name == type);
-
 		public T[] GetComponentsInChildren<T> () =>
 			components.OfType<T> ().Concat (transform.children.SelectMany (t => t.gameObject.GetComponentsInChildren<T> ())).ToArray ();
 
@@ -143,8 +141,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody => GetComponent<Rigidbody> ();
 
 		public T GetComponent<T> () => gameObject.GetComponent<T> ();
-
-		public Component GetComponent (string type) => gameObject.GetComponent (type);
 
 		public T[] GetComponentsInChildren<T> () => gameObject.GetComponentsInChildren<T> ();
 	}
