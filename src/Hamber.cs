@@ -49,12 +49,12 @@ public class Hamber : MonoBehaviour {
 					Destroy (gameObject);
 				} 
 			} else {
-					// ele is how far the world moves this frame, e.g. speed 20 at 0.05 s gives 1.
-					float ele = Player.Speed * Time.deltaTime ;
+					// framestep is how far the world moves this frame, e.g. speed 20 at 0.05 s gives 1.
+					float framestep = Player.Speed * Time.deltaTime ;
 					// This collects only when the last frame ended at z > 0 and this one is below
-					// ele, so each pass is tested once.
+					// framestep, so each pass is tested once.
 					if(isfirstz){
-						if(transform.position.z<ele){
+						if(transform.position.z<framestep){
 							if (Mathf.Abs (transform.position.x - Player.transform.position.x)  < PickupRange) {
 									if (PickupEffect) {
 											PickUpEffectCopy = Instantiate (PickupEffect, transform.position, Quaternion.identity) as Transform;

@@ -16,14 +16,14 @@ public class KongzhongHanbao : MonoBehaviour {
 		}
 		 
 		 
-		float ele = 0;
+		float zspeed = 0;
 		if (Player) {
-			// Moves toward -z at the player's speed; with no player, ele stays 0 and it does not
+			// Moves toward -z at the player's speed; with no player, zspeed stays 0 and it does not
 			// move.
-			ele = -1 * Player.Speed;
+			zspeed = -1 * Player.Speed;
 		}
 		
-		transform.Translate (ele * Vector3.forward * Time.deltaTime, Space.World);
+		transform.Translate (zspeed * Vector3.forward * Time.deltaTime, Space.World);
 		
 		// Destroyed once it is more than 200 units behind the origin.
 		if(transform.position.z<-200){

@@ -314,13 +314,13 @@ public class PlatformCreator : MonoBehaviour {
 
 		if(platformindex%Daoju_insert_comlength==0 && Random.Range(0, 100)<Daoju_insert_gailv)
 		{
-			int tmppadd=Random.Range(0, Daoju_gailv_citie+Daoju_gailv_speed+Daoju_gailv_bighamber);
+			int tmproll=Random.Range(0, Daoju_gailv_citie+Daoju_gailv_speed+Daoju_gailv_bighamber);
 			int tmpprefeb=-1;
-			if(tmppadd<Daoju_gailv_citie){
+			if(tmproll<Daoju_gailv_citie){
 				if(player.Daoju_level_citie>0)
 					tmpprefeb=1;
 			}
-			else if(tmppadd>Daoju_gailv_citie+Daoju_gailv_speed){
+			else if(tmproll>Daoju_gailv_citie+Daoju_gailv_speed){
 				if(player.Daoju_level_bighamber>0)
 					tmpprefeb=2;
 			}
